@@ -1,7 +1,8 @@
-// Plays the host's part: starts the plug-in as the loader does, then the game's steps.
+// The host: starts the plug-in, then plays the game's steps.
 using System;
 using System.Reflection;
 
+var coins = new ItemDrop.ItemData.SharedData { m_name = "$item_coins", m_weight = 0.1f };
 var flags = BindingFlags.Instance | BindingFlags.NonPublic;
 typeof(WeightlessCoins.WeightlessCoins).GetMethod("Awake", flags).Invoke(new WeightlessCoins.WeightlessCoins(), null);
 
@@ -18,9 +19,7 @@ inventory.AddItem(Coins(1), 10, 0, 0);
 Print();
 inventory.AddItem(Coins(5));
 Print();
-var stone = Coins(1);
-stone.m_shared.m_name = "$item_stone";
-inventory.AddItem(stone);
+inventory.AddItem(new ItemDrop.ItemData { m_shared = new() { m_name = "$item_stone", m_weight = 0.1f } });
 Print();
 
 void Print()
@@ -28,10 +27,7 @@ void Print()
     Console.WriteLine(FormattableString.Invariant($"{inventory.GetTotalWeight():0.##}"));
 }
 
-static ItemDrop.ItemData Coins(int stack)
+ItemDrop.ItemData Coins(int stack)
 {
-    var item = new ItemDrop.ItemData { m_stack = stack };
-    item.m_shared.m_name = "$item_coins";
-    item.m_shared.m_weight = 0.1f;
-    return item;
+    return new ItemDrop.ItemData { m_stack = stack, m_shared = coins };
 }

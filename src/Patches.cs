@@ -6,6 +6,9 @@ namespace WeightlessCoins
     [HarmonyPatch]
     public class Patches
     {
+        // The game shares SharedData among like items.
+        private static readonly HashSet<ItemDrop.ItemData.SharedData> scaledSharedData = new();
+
         [HarmonyPrefix]
         [HarmonyPatch(typeof(Inventory), "AddItem", new [] { typeof(ItemDrop.ItemData), typeof(int), typeof(int), typeof(int) })]
         private static void AddItem1(ItemDrop.ItemData item)
@@ -16,7 +19,7 @@ namespace WeightlessCoins
 
             // As a prefix this runs before the original AddItem, which then sees the scaled
             // weight.
-            item.m_shared.m_weight *= WeightlessCoins.coinWeightScale.Value;
+            if (scaledSharedData.Add(item.m_shared)) item.m_shared.m_weight *= WeightlessCoins.coinWeightScale.Value;
         }
 
         [HarmonyPrefix]
@@ -25,7 +28,7 @@ namespace WeightlessCoins
         {
             if (StoreGui.instance == null || item.m_shared.m_name != StoreGui.instance.m_coinPrefab.m_itemData.m_shared.m_name) return;
 
-            item.m_shared.m_weight *= WeightlessCoins.coinWeightScale.Value;
+            if (scaledSharedData.Add(item.m_shared)) item.m_shared.m_weight *= WeightlessCoins.coinWeightScale.Value;
         }
 
         [HarmonyPostfix]
@@ -42,7 +45,7 @@ namespace WeightlessCoins
             var coinItems = new List<ItemDrop.ItemData>();
             instance.GetAllItems(StoreGui.instance.m_coinPrefab.m_itemData.m_shared.m_name, coinItems);
 
-            for (int i = 0; i < coinItems.Count; i++) coinItems[i].m_shared.m_weight *= WeightlessCoins.coinWeightScale.Value;
+            for (int i = 0; i < coinItems.Count; i++) if (scaledSharedData.Add(coinItems[i].m_shared)) coinItems[i].m_shared.m_weight *= WeightlessCoins.coinWeightScale.Value;
 
             UpdateTotalWeight(instance);
         }

@@ -1,4 +1,4 @@
-// Stand-in for the mod loader BepInEx and the one call of its Harmony that Lib.Harmony lacks.
+// Stand-in for the mod loader BepInEx, and for its Harmony's CreateAndPatchAll.
 using System;
 using System.Globalization;
 using System.IO;
@@ -23,7 +23,7 @@ namespace BepInEx
 
         protected BaseUnityPlugin()
         {
-            Config = new ConfigFile(Path.Combine("BepInEx", "config", GetType().GetCustomAttribute<BepInPlugin>().GUID + ".cfg"));
+            Config = new ConfigFile("BepInEx/config/" + GetType().GetCustomAttribute<BepInPlugin>().GUID + ".cfg");
         }
     }
 }

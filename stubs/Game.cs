@@ -1,13 +1,13 @@
-// Stand-in for the game: only the classes and members that the patches and the example name.
+// Stand-in for the game: what the patches and the example name.
 using System.Collections.Generic;
 
 public class ItemDrop
 {
-    public ItemData m_itemData = new ItemData();
+    public ItemData m_itemData;
 
     public class ItemData
     {
-        public SharedData m_shared = new SharedData();
+        public SharedData m_shared;
         public int m_stack = 1;
 
         public class SharedData
@@ -26,7 +26,7 @@ public class StoreGui
 
 public class Inventory
 {
-    private readonly List<ItemDrop.ItemData> m_inventory = new List<ItemDrop.ItemData>();
+    private List<ItemDrop.ItemData> m_inventory = new();
     private float m_totalWeight;
 
     public void AddItem(ItemDrop.ItemData item, int amount, int x, int y)
@@ -61,7 +61,7 @@ public class Inventory
 
 public class Player
 {
-    private readonly Inventory m_inventory = new Inventory();
+    private Inventory m_inventory = new();
 
     private void Awake()
     {
